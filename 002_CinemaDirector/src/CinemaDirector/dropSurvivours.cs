@@ -1,0 +1,74 @@
+using UnityEngine;
+using CinemaDirector;
+using UnityEngine.SceneManagement;
+
+namespace CinemaDirector {
+	public class dropSurvivours : MonoBehaviour 
+	{
+		public GameObject survivors;
+		[SerializeField] private bool start;
+		 private float tym;
+     private bool doNow;
+     public GameObject butn;
+     public GameObject heli;
+     public GameObject lastpoint;
+     public Cutscene cutscene;
+
+    // Use this for initialization
+    void Start () 
+		{
+				tym = 1.0f;
+		}
+ 
+	    // Update is called once per frame
+	    void Update () 
+		{
+      // This runs every frame while the player is inside, so the button reappears even after
+      // catchbutn hides it.
+      if (doNow)
+      {
+        butn.SetActive(true);
+      }
+		}
+
+    void OnTriggerEnter(Collider other) 
+	{
+		if (other.gameObject.tag == "Player")
+		{
+		    // The flag is cleared only on exit, so the button stays available until the player
+		    // leaves the zone.
+		    doNow = true;
+		}
+	}
+
+    void OnTriggerExit(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            doNow = false;
+            butn.SetActive(false);
+		}
+
+    }
+
+    public void catchbutn()
+        {
+          PlayerPrefs.SetInt("LevelClear", 1);
+          start = true;
+          heli.GetComponent<Rigidbody>().isKinematic = true;
+          survivors.SetActive(true);
+          butn.SetActive(false);
+          lastpoint.SetActive(false);
+          // The helicopter stays frozen for 10 seconds before tt restores physics. The string must
+          // match the method name.
+          Invoke("tt",10);
+          cutscene.Play();
+
+        }
+
+        void tt()
+        {
+          heli.GetComponent<Rigidbody>().isKinematic = false;
+        }
+}
+}
