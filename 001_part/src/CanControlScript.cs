@@ -238,8 +238,8 @@ public class CanControlScript : MonoBehaviour {
 			// Scaling by deltaTime keeps this independent of frame rate.
 			FR_Transform.Rotate(0,0,-FR.rpm/60*360*Time.deltaTime);
 			FL_Transform.Rotate(0,0,FL.rpm/60*360*Time.deltaTime);
-			RL_Transform.Rotate(RR.rpm/60*360*Time.deltaTime,0,0);
-			RR_Transform.Rotate(-RL.rpm/60*360*Time.deltaTime,0,0);
+			RL_Transform.Rotate(RL.rpm/60*360*Time.deltaTime,0,0);
+			RR_Transform.Rotate(-RR.rpm/60*360*Time.deltaTime,0,0);
 			
 			
 			// The visible wheel yaw is exaggerated 1.75 times over the physics angle, so 25
