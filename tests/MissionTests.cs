@@ -1,13 +1,12 @@
 using System.Linq;
-using System.Reflection;
 using CinemaDirector;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Filled;
 
 public class MissionTests
 {
-	static readonly string[] shownLater = { "butn", "button", "DestPoint", "Camera", "dropSurvival", "dropSurvival2", "survivors" };
 	readonly GameObject heli;
 	readonly Collider player, rock;
 
@@ -22,22 +21,7 @@ public class MissionTests
 		Scene.Add<adMob>("admob").gameObject.tag = "admob";
 	}
 
-	/// <summary>A zone with its Inspector fields filled: the helicopter, new objects and cutscenes.</summary>
-	T Zone<T>() where T : MonoBehaviour, new()
-	{
-		T b = Scene.Add<T>(typeof(T).Name);
-		foreach (FieldInfo f in typeof(T).GetFields())
-			if (f.Name == "heli") f.SetValue(b, heli);
-			else if (f.FieldType == typeof(GameObject)) f.SetValue(b, Scene.Make(f.Name, null, !shownLater.Contains(f.Name)));
-			else if (f.FieldType == typeof(Cutscene)) f.SetValue(b, Scene.Add<Cutscene>(f.Name));
-		return b;
-	}
-
-	static void Active(bool active, object b, params string[] fields)
-	{
-		foreach (string f in fields)
-			Assert.True(active == ((GameObject)b.GetType().GetField(f).GetValue(b)).activeSelf, f);
-	}
+	T Zone<T>() where T : MonoBehaviour, new() { return Filled.Add<T>(heli); }
 
 	bool Frozen { get { return heli.GetComponent<Rigidbody>().isKinematic; } }
 
