@@ -9,7 +9,7 @@ using Xunit;
 static class Filled
 {
 	static readonly string[] shownLater = { "butn", "button", "DestPoint", "Camera", "dropSurvival", "dropSurvival2", "survivors",
-		"GameOver", "Gameover", "GOM", "NM", "PM", "pp", "pp2", "pp3", "pp4", "gameovrscript", "loading" };
+		"GameOver", "Gameover", "GOM", "NM", "PM", "pp", "pp2", "pp3", "pp4", "gameovrscript", "loading", "fire", "spotlight" };
 
 	/// <summary>Adds a T whose GameObject fields get new objects (hidden where the script shows them
 	/// later), a field named heli the helicopter, and its cutscene, audio and UI fields new components.</summary>
