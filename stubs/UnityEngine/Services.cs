@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's services (UnityEngine): time, input, screen, prefs, scene loading,
 // resources, logging and the immediate-mode GUI. What a host sets or reads lives in Engine.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
