@@ -138,7 +138,7 @@ namespace UnityEngine
 				Call(p.owner, p.method);
 			}
 			foreach (Pending p in routines.Where(p => p.frame < frame && p.due <= time).ToList())
-				if (routines.Contains(p) && !Step(p))
+				if (!Step(p))
 					routines.Remove(p);
 			Each("LateUpdate");
 			screen.Clear();
@@ -157,7 +157,7 @@ namespace UnityEngine
 		static void Each(string method)
 		{
 			foreach (MonoBehaviour b in Live())
-				if (b.started && b.enabled && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject))
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy)
 					Call(b, method);
 		}
 
