@@ -52,6 +52,14 @@ public class MissionTests
 		Assert.False(Frozen);
 	}
 
+	/// <summary>A pick-up swapped the markers, hid the button and played the cutscene.</summary>
+	static void Caught(MonoBehaviour zone)
+	{
+		Active(false, zone, "lastpoint", "Ontriiger", "butn");
+		Active(true, zone, "DestPoint");
+		Assert.Equal(CutsceneState.Playing, ((Cutscene)zone.GetType().GetField("cutscene").GetValue(zone)).State);
+	}
+
 	[Fact]
 	public void PickupCatchesAtPickOneAndRefusesAtZero()
 	{
@@ -60,9 +68,7 @@ public class MissionTests
 		Engine.Frame();
 		ButtonWhilePlayerInside(p);
 		p.catchbutn();
-		Active(false, p, "lastpoint", "Ontriiger", "butn");
-		Active(true, p, "DestPoint");
-		Assert.Equal(CutsceneState.Playing, p.cutscene.State);
+		Caught(p);
 		Assert.Equal(0, p.pick);
 		FreedAfter(15);
 
@@ -80,9 +86,7 @@ public class MissionTests
 		Engine.Frame();
 		ButtonWhilePlayerInside(k);
 		k.catchbutn();
-		Active(false, k, "lastpoint", "Ontriiger", "butn");
-		Active(true, k, "DestPoint");
-		Assert.Equal(CutsceneState.Playing, k.cutscene.State);
+		Caught(k);
 		FreedAfter(15);
 		k.lastpoint.SetActive(true);
 		k.putdownButn();
@@ -136,9 +140,7 @@ public class MissionTests
 
 		p.catchbutn();
 		Assert.Equal(0, c.canpick);
-		Assert.Equal(CutsceneState.Playing, p.cutscene.State);
-		Active(false, p, "lastpoint", "Ontriiger", "butn");
-		Active(true, p, "DestPoint");
+		Caught(p);
 		Engine.Frame(431);
 		Assert.Equal(Vector3.zero, p.camp.transform.position);
 		Engine.Frame();
