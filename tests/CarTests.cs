@@ -115,7 +115,7 @@ public class CarTests
 		car.transform.localRotation = Quaternion.Euler(0, 0, 90);
 		Engine.keysDown.Add(KeyCode.R);
 		Engine.Frame();
-		Assert.Equal(new Quaternion(0, 0, 0, 0), car.transform.localRotation);
+		Assert.Equal(Quaternion.identity, car.transform.localRotation);
 		Engine.keysDown.Add(KeyCode.Escape);
 		Engine.Frame();
 		Assert.True(car.GamePause);
@@ -221,7 +221,7 @@ public class CarTests
 		car.transform.localRotation = Quaternion.Euler(0, 0, 90);
 		Engine.touches = new[] { Finger(5, W * 0.7875f, H * 0.0275f + W * 0.05f, TouchPhase.Ended) };
 		Engine.Frame();
-		Assert.Equal(new Quaternion(0, 0, 0, 0), car.transform.localRotation);
+		Assert.Equal(Quaternion.identity, car.transform.localRotation);
 		Engine.touches = new[] { Finger(5, pause.x, pause.y, TouchPhase.Stationary) };
 		Engine.Frame();
 		Assert.False(car.GamePause);
@@ -237,11 +237,16 @@ public class CarTests
 	{
 		Engine.Reset(("car", BuildCar));
 		PlayerPrefs.SetString("Sound", sound);
+		PlayerPrefs.SetInt("start", 1);
 		Engine.Open("car");
 		Engine.Frame();
 		Assert.Equal(volume, AudioListener.volume);
 		Assert.False(Cursor.visible);
 		Assert.True(Screen.lockCursor);
+		Engine.keysDown.Add(KeyCode.Escape);
+		Engine.Frame();
+		Press(15);
+		Assert.Equal(volume, AudioListener.volume);
 	}
 
 	void Press(int style)
@@ -283,5 +288,7 @@ public class CarTests
 		Press(17);
 		Engine.Frame();
 		Assert.Equal("menu", Engine.loadedScene);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1, AudioListener.volume);
 	}
 }

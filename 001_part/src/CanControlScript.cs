@@ -307,7 +307,7 @@ public class CanControlScript : MonoBehaviour {
 				{
 					reset = resetP;
 					
-					car.transform.localRotation =  new Quaternion(0,0,0,0); 
+					car.transform.localRotation =  Quaternion.identity; 
 					
 				}
 				else
@@ -471,7 +471,7 @@ public class CanControlScript : MonoBehaviour {
 					{
 						reset = resetP;
 						
-						car.transform.localRotation =  new Quaternion(0,0,0,0); 
+						car.transform.localRotation =  Quaternion.identity; 
 						
 					}
 					else
@@ -813,7 +813,7 @@ public class CanControlScript : MonoBehaviour {
 			
 			if(GUI.Button(new Rect(Screen.width * 0.37f, Screen.height * 0.34f, Screen.width * 0.28f, Screen.height * 0.10f), "", menu_skin.customStyles[15]))
 			{
-				AudioListener.volume = 1;
+				AudioListener.volume = PlayerPrefs.GetString("Sound") == "FALSE" ? 0 : 1;
 				Time.timeScale = 1;
 				GamePause = false;
 				Cursor.visible = false;
@@ -834,6 +834,9 @@ public class CanControlScript : MonoBehaviour {
 			if(GUI.Button(new Rect(Screen.width * 0.37f, Screen.height * 0.54f, Screen.width * 0.28f, Screen.height * 0.10f), "", menu_skin.customStyles[17]))
 			{
 				Application.LoadLevel(1);
+				AudioListener.volume = PlayerPrefs.GetString("Sound") == "FALSE" ? 0 : 1;
+				Time.timeScale = 1;
+				GamePause = false;
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.37f, Screen.height * 0.64f, Screen.width * 0.28f, Screen.height * 0.10f), "", menu_skin.customStyles[18]))
 			{
