@@ -67,10 +67,12 @@ public class MissionTests
 		p.pick = 1;
 		Engine.Frame();
 		ButtonWhilePlayerInside(p);
+		Trigger(p, "OnTriggerEnter", player);
 		p.catchbutn();
 		Caught(p);
 		Assert.Equal(0, p.pick);
 		FreedAfter(15);
+		Active(false, p, "butn");
 
 		p.catchbutn();
 		Assert.Equal("Cant Pick", Engine.log.Last());
@@ -85,9 +87,11 @@ public class MissionTests
 		pick k = Zone<pick>();
 		Engine.Frame();
 		ButtonWhilePlayerInside(k);
+		Trigger(k, "OnTriggerEnter", player);
 		k.catchbutn();
 		Caught(k);
 		FreedAfter(15);
+		Active(false, k, "butn");
 		k.lastpoint.SetActive(true);
 		k.putdownButn();
 		Active(false, k, "lastpoint", "butn");
@@ -220,12 +224,14 @@ public class MissionTests
 		dropSurvivours d = Zone<dropSurvivours>();
 		Engine.Frame();
 		ButtonWhilePlayerInside(d);
+		Trigger(d, "OnTriggerEnter", player);
 		d.catchbutn();
 		Assert.Equal(1, PlayerPrefs.GetInt("LevelClear"));
 		Active(true, d, "survivors");
 		Active(false, d, "butn", "lastpoint");
 		Assert.Equal(CutsceneState.Playing, d.cutscene.State);
 		FreedAfter(10);
+		Active(false, d, "butn");
 	}
 
 	[Fact]

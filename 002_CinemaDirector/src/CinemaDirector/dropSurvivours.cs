@@ -23,8 +23,7 @@ namespace CinemaDirector {
 	    // Update is called once per frame
 	    void Update () 
 		{
-      // This runs every frame while the player is inside, so the button reappears even after
-      // catchbutn hides it.
+      // This runs every frame while the player is inside, until catchbutn clears the flag.
       if (doNow)
       {
         butn.SetActive(true);
@@ -35,8 +34,8 @@ namespace CinemaDirector {
 	{
 		if (other.gameObject.tag == "Player")
 		{
-		    // The flag is cleared only on exit, so the button stays available until the player
-		    // leaves the zone.
+		    // The flag is cleared on exit or by catchbutn, so the button stays available until the
+		    // player leaves the zone or drops the survivors.
 		    doNow = true;
 		}
 	}
@@ -58,6 +57,7 @@ namespace CinemaDirector {
           heli.GetComponent<Rigidbody>().isKinematic = true;
           survivors.SetActive(true);
           butn.SetActive(false);
+          doNow = false;
           lastpoint.SetActive(false);
           // The helicopter stays frozen for 10 seconds before tt restores physics. The string must
           // match the method name.

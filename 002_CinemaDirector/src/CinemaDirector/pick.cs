@@ -62,6 +62,7 @@ public class pick : MonoBehaviour {
 		Ontriiger.SetActive (false);
 		DestPoint.SetActive (true);
 		butn.SetActive (false);
+		doNow = false;
 		cutscene.Play ();
        heli.GetComponent<Rigidbody>().isKinematic = true;
 

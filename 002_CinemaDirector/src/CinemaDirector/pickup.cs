@@ -24,7 +24,8 @@ namespace CinemaDirector
 		// Update is called once per frame
 		void Update () {
 
-			// While the player stays inside the zone, the button is shown again every frame.
+			// While the player stays inside the zone, the button is shown again every frame until a
+			// pickup clears doNow.
 			if (doNow) {
 			butn.SetActive(true);
 
@@ -66,6 +67,7 @@ namespace CinemaDirector
 						Ontriiger.SetActive(false);
 						DestPoint.SetActive(true);
 						butn.SetActive(false);
+						doNow = false;
 						cutscene.Play();
 						// A kinematic body holds the helicopter still during the cutscene, and tt
 						// releases it after 15 seconds.
