@@ -21,6 +21,7 @@ public class parking : MonoBehaviour {
 	void offit()
 	{
 		show_text = false;
+		CancelInvoke("offit");
 	}
 	
 	void OnGUI () 
@@ -28,7 +29,7 @@ public class parking : MonoBehaviour {
 		if (show_text) 
 		{
 			// Runs every OnGUI call while shown, so offit is scheduled repeatedly; the flag clears
-			// about four seconds after the first call.
+			// about four seconds after the first call, and offit then cancels the rest.
 			Invoke("offit", 4f);
 			GUI.DrawTexture(new Rect(Screen.width*0f,Screen.height*0f,Screen.width*1f,Screen.height*1f), black_bg);
 			GUI.DrawTexture(new Rect(Screen.width*0.78f,Screen.height*0.12f,Screen.width*0.2f,Screen.height*0.6f), obj_2);

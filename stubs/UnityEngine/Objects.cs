@@ -100,6 +100,11 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Pending { owner = this, method = methodName, due = Engine.time + time });
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(p => p.owner == this && p.method == methodName);
+		}
+
 		/// <summary>Runs to the first yield now; the rest runs in the frames after.</summary>
 		public object StartCoroutine(IEnumerator routine)
 		{
