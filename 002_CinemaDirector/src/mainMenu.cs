@@ -21,8 +21,9 @@ public class mainMenu : MonoBehaviour
 
     void Start () 
     {
-	// MusicOn is written as 1 before it is read, so opening this menu always turns sound on and
-	// the unpause branch below always runs.
+	// MusicOn is written as 1 only when it was never saved, so sound starts on and a saved mute
+	// is kept.
+	if (!PlayerPrefs.HasKey ("MusicOn"))
 	PlayerPrefs.SetInt ("MusicOn",1);
 
 	tx.text = "00%";
@@ -43,6 +44,8 @@ public class mainMenu : MonoBehaviour
 
 	if (PlayerPrefs.GetInt ("MusicOn") == 0) {
 		AudioListener.pause = true;
+		soundoff.SetActive(true);
+		soundon.SetActive(false);
 		}
 
 	

@@ -54,6 +54,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string ? (string)v : ""; }
 		public static void SetString(string key, string value) { values[key] = value; }
+		public static bool HasKey(string key) { return values.ContainsKey(key); }
 	}
 
 	public class AsyncOperation
