@@ -24,7 +24,7 @@ public class mainMenu : MonoBehaviour
 	// MusicOn is written as 1 only when it was never saved, so sound starts on and a saved mute
 	// is kept.
 	if (!PlayerPrefs.HasKey ("MusicOn"))
-	PlayerPrefs.SetInt ("MusicOn",1);
+		PlayerPrefs.SetInt ("MusicOn",1);
 
 	tx.text = "00%";
 
