@@ -53,7 +53,7 @@ public class CanControlScript : MonoBehaviour {
 	/// This larger rect is used only for grabbing the wheel; the smaller one is only for drawing
 	/// it.
 	/// </summary>
-	private Rect SteerWheelRect2;//bigger area to touch, easy to control
+	private Rect SteerWheelTouchRect;//bigger area to touch, easy to control
 	private Rect accRect;
 	private Rect accRectP;
 	private Rect accRectN;
@@ -138,7 +138,7 @@ public class CanControlScript : MonoBehaviour {
 		
 		WheelTouched=false;
 		SteerWheelRect = new Rect(Screen.width*0.02f, Screen.height*0.55f, Screen.width*0.25f, Screen.width*0.25f);//steering wheel position
-		SteerWheelRect2 = new Rect(0,Screen.height*0.53f, Screen.width*0.29f, Screen.width*0.29f);//bigger area to touch, easy to control
+		SteerWheelTouchRect = new Rect(0,Screen.height*0.53f, Screen.width*0.29f, Screen.width*0.29f);//bigger area to touch, easy to control
 
 		reverseRectP = new Rect(Screen.width*0.75f, Screen.height*0.7f, Screen.width*0.12f, Screen.width*0.12f);//clutch button position
 		reverseRectN = new Rect(Screen.width*0.7375f, Screen.height*0.7f, Screen.width*0.13f, Screen.width*0.13f);//clutch button position
@@ -743,10 +743,10 @@ public class CanControlScript : MonoBehaviour {
 						
 						if(t.phase==TouchPhase.Began || t.phase==TouchPhase.Moved)
 						{
-							// The hit test flips y because SteerWheelRect2 is in GUI space. Began
+							// The hit test flips y because SteerWheelTouchRect is in GUI space. Began
 							// or Moved both count, so a finger sliding onto the wheel also grabs
 							// it.
-							if(SteerWheelRect2.Contains(new Vector2(t.position.x,Screen.height - t.position.y)))
+							if(SteerWheelTouchRect.Contains(new Vector2(t.position.x,Screen.height - t.position.y)))
 							{
 								WheelTouched=true;
 								// Seeds the previous angle at first contact, so grabbing the wheel
