@@ -78,9 +78,9 @@ public class pausemenu : MonoBehaviour {
 		// Time scale must be 1 before the coroutine runs, because WaitForSeconds counts scaled
 		// time and never finishes at 0.
 		Time.timeScale = 1;
-		StartCoroutine (Loadlvl2 ());
+		StartCoroutine (LoadNextLevel ());
 		}
-	IEnumerator Loadlvl2(){
+	IEnumerator LoadNextLevel(){
 		yield return new WaitForSeconds (1);
 		Time.timeScale = 1;
 		// The next level is the next scene in build order after the current one.
