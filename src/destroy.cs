@@ -4,7 +4,7 @@ public class destroy : MonoBehaviour
 {
 
 	public Transform Heli;
-	bool now;
+	bool crashing;
 	public AudioSource aud;
 	public GameObject Gameover;
 
@@ -18,7 +18,7 @@ public class destroy : MonoBehaviour
 	void Update()
 	{
 
-		if (now == true) {
+		if (crashing == true) {
 
 			// Lowers EngineForce by 1 each frame after a "hit" contact until it reaches 0, so the
 			// helicopter winds down over several frames before the game-over panel appears 5
@@ -27,7 +27,7 @@ public class destroy : MonoBehaviour
 			if (GameObject.FindGameObjectWithTag ("ss").GetComponent<BelvaLia.PhysicsModel.HelicopterPhysicsModel> ().EngineForce <= 0f) {
 
 				GameObject.FindGameObjectWithTag ("ss").GetComponent<BelvaLia.PhysicsModel.HelicopterPhysicsModel> ().EngineForce = 0;
-				now = false;
+				crashing = false;
 				Invoke ("gameover", 5f);
 
 			}
@@ -47,7 +47,7 @@ public class destroy : MonoBehaviour
 		// Only objects tagged "hit" start the crash sequence.
 		if (other.gameObject.tag == "hit") {
 
-			now = true;
+			crashing = true;
 			aud.Play ();
 
 		}
