@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class takeScreenshot : MonoBehaviour {
-	int i;
+	int shotCount;
 
 
-	private bool frame;
+	private bool frozen;
 	// Use this for initialization
 	void Start () {
 	
@@ -13,11 +13,11 @@ public class takeScreenshot : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetKeyDown (KeyCode.Tab)) 
-		{frame =! frame;
+		{frozen =! frozen;
 			
 		}
 
-		if (frame) {
+		if (frozen) {
 			Time.timeScale = 0;
 		} else {
 			Time.timeScale = 1;
@@ -27,8 +27,8 @@ public class takeScreenshot : MonoBehaviour {
 		// This fires every frame F6 is held, and the 2 doubles the capture resolution.
 		if (Input.GetKey(KeyCode.F6))
 		{
-			i++;
-			Application.CaptureScreenshot("Screenshot"+i+".png",2);
+			shotCount++;
+			Application.CaptureScreenshot("Screenshot"+shotCount+".png",2);
 		}
 
 	}
