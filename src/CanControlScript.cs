@@ -126,7 +126,7 @@ public class CanControlScript : MonoBehaviour {
 		
 		truckHealthTexColor = new Color(1f, 1f, 1f, 0.5f);
 		
-		normalColor = new Color(1f, 1f, 1f, 1f);
+		normalColor = Color.white;
 		
 		carSpeed = "000";
 
